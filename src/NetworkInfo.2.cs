@@ -40,8 +40,6 @@ namespace Utility
                 SiteLink = siteLink;
             }
         }
-        private static readonly List<Carrier> List = new List<Carrier>();
-        private static readonly Hashtable CountryList = new Hashtable();
 
         private static void InitCountryes()
         {
