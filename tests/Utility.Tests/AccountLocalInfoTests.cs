@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Text;
 using Microsoft.Win32;
-using Utility;
 using Xunit;
 
 namespace Utility.Tests

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Utility;
 using Xunit;
 
 namespace Utility.Tests

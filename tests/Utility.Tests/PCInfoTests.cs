@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Utility;
 using Xunit;
 
 namespace Utility.Tests
