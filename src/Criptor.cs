@@ -14,10 +14,9 @@ namespace Utility
 
         public static void Encrypt(object obj, string fileName, string key)
         {
-            var password = new Rfc2898DeriveBytes(key, Encoding.ASCII.GetBytes("sa1tValue"), 1000);
-            using (var symmetricKey = new RijndaelManaged {Mode = CipherMode.CBC})
+            using (var symmetricKey = CreateCipher(key))
             using (var fileStream = File.Create(fileName))
-            using (var cryptoStream = new CryptoStream(fileStream, symmetricKey.CreateEncryptor(password.GetBytes(32), password.GetBytes(16)), CryptoStreamMode.Write))
+            using (var cryptoStream = new CryptoStream(fileStream, symmetricKey.CreateEncryptor(), CryptoStreamMode.Write))
             {
                 new BinaryFormatter().Serialize(cryptoStream, obj);
             }
@@ -28,13 +27,18 @@ namespace Utility
         /// </summary>
         public static object Decrypt(string fileName, string key)
         {
-            var password = new Rfc2898DeriveBytes(key, Encoding.ASCII.GetBytes("sa1tValue"), 1000);
-            using (var symmetricKey = new RijndaelManaged {Mode = CipherMode.CBC})
+            using (var symmetricKey = CreateCipher(key))
             using (var fileStream = File.OpenRead(fileName))
-            using (var cryptoStream = new CryptoStream(fileStream, symmetricKey.CreateDecryptor(password.GetBytes(32), password.GetBytes(16)), CryptoStreamMode.Read))
+            using (var cryptoStream = new CryptoStream(fileStream, symmetricKey.CreateDecryptor(), CryptoStreamMode.Read))
             {
                 return new BinaryFormatter().Deserialize(cryptoStream);
             }
+        }
+
+        private static SymmetricAlgorithm CreateCipher(string key)
+        {
+            var password = new Rfc2898DeriveBytes(key, Encoding.ASCII.GetBytes("sa1tValue"), 1000);
+            return new RijndaelManaged {Mode = CipherMode.CBC, Key = password.GetBytes(32), IV = password.GetBytes(16)};
         }
     }
 }
