@@ -54,7 +54,7 @@ namespace Utility
                 for (int i = 0; i <= source.Count - len; i++)
                 {
                     //	Starting with a number?
-                    if (char.IsNumber((char)source[i]))
+                    if (char.IsDigit((char)source[i]))
                     {
                         //	Get the full number length
                         var index = i;
@@ -62,7 +62,7 @@ namespace Utility
                         for (int digit = 0; ; digit++)
                         {
                             //	Still a number?
-                            if (i + digit < source.Count && char.IsNumber((char)source[i + digit]))
+                            if (i + digit < source.Count && char.IsDigit((char)source[i + digit]))
                             {
                                 numberLength += 1;
                             }

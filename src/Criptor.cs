@@ -6,7 +6,7 @@ using System.Text;
 namespace Utility
 {
     /// <summary>
-    /// Keeps a serializable object in a file, encrypted with Rijndael (AES) under a key derived from a pass phrase.
+    /// Keeps a serializable object in a file, encrypted with the user's own key (DPAPI), with the pass phrase as entropy.
     /// </summary>
     public static class Criptor
     {
@@ -14,24 +14,36 @@ namespace Utility
 
         public static void Encrypt(object obj, string fileName, string key)
         {
-            using (var symmetricKey = CreateCipher(key))
-            using (var fileStream = File.Create(fileName))
-            using (var cryptoStream = new CryptoStream(fileStream, symmetricKey.CreateEncryptor(), CryptoStreamMode.Write))
+            using (var memoryStream = new MemoryStream())
             {
-                new BinaryFormatter().Serialize(cryptoStream, obj);
+                new BinaryFormatter().Serialize(memoryStream, obj);
+                File.WriteAllBytes(fileName, ProtectedData.Protect(memoryStream.ToArray(), Encoding.UTF8.GetBytes(key), DataProtectionScope.CurrentUser));
             }
         }
 
         /// <summary>
-        /// Reads back what Encrypt wrote; a wrong key or a damaged file throws.
+        /// Reads back what Encrypt wrote, or a file that older builds encrypted with Rijndael under a key derived
+        /// from the pass phrase alone; a wrong key or a damaged file throws.
         /// </summary>
         public static object Decrypt(string fileName, string key)
         {
-            using (var symmetricKey = CreateCipher(key))
-            using (var fileStream = File.OpenRead(fileName))
-            using (var cryptoStream = new CryptoStream(fileStream, symmetricKey.CreateDecryptor(), CryptoStreamMode.Read))
+            byte[] data;
+            try
             {
-                return new BinaryFormatter().Deserialize(cryptoStream);
+                data = ProtectedData.Unprotect(File.ReadAllBytes(fileName), Encoding.UTF8.GetBytes(key), DataProtectionScope.CurrentUser);
+            }
+            catch (CryptographicException)
+            {
+                using (var symmetricKey = CreateCipher(key))
+                using (var fileStream = File.OpenRead(fileName))
+                using (var cryptoStream = new CryptoStream(fileStream, symmetricKey.CreateDecryptor(), CryptoStreamMode.Read))
+                {
+                    return new BinaryFormatter().Deserialize(cryptoStream);
+                }
+            }
+            using (var memoryStream = new MemoryStream(data))
+            {
+                return new BinaryFormatter().Deserialize(memoryStream);
             }
         }
 

@@ -52,7 +52,7 @@ namespace Utility
         {
             try
             {
-                return Encrypt(value, "Pas5prase", "sa1tValue", "SHA1", 2, PCInfo.Win32ProcID, 256);
+                return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(value), null, DataProtectionScope.CurrentUser));
             }
             catch
             {
@@ -63,6 +63,14 @@ namespace Utility
         {
             try
             {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.CurrentUser));
+            }
+            catch
+            {
+            }
+            try
+            {
+                // Values that older builds kept under this pass phrase still load; the next save keeps them under the user's key.
                 return Decrypt(value, "Pas5prase", "sa1tValue", "SHA1", 2, PCInfo.Win32ProcID, 256);
             }
             catch
@@ -95,6 +103,10 @@ namespace Utility
             {
                 return false;
             }
+            finally
+            {
+                key.Close();
+            }
         }
 
         public static bool LoadAccountInfo()
@@ -120,6 +132,10 @@ namespace Utility
             catch
             {
                 return false;
+            }
+            finally
+            {
+                key.Close();
             }
         }
     }

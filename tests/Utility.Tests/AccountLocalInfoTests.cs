@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Security.Cryptography;
 using System.Text;
 using Microsoft.Win32;
 using Xunit;
@@ -38,6 +39,7 @@ namespace Utility.Tests
             Assert.Equal("filePassword", AccountLocalInfo.UserPass);
             Assert.Equal(level, AccountLocalInfo.AccessLevel);
             Assert.DoesNotContain("filePassword", Encoding.UTF8.GetString(File.ReadAllBytes(_configFile)));
+            Assert.NotEmpty(ProtectedData.Unprotect(File.ReadAllBytes(_configFile), Encoding.UTF8.GetBytes(Criptor.StaticKey), DataProtectionScope.CurrentUser));
         }
 
         [Fact]
@@ -49,6 +51,8 @@ namespace Utility.Tests
             using (var key = Registry.CurrentUser.OpenSubKey(RegistryPath))
             {
                 Assert.NotEqual("regPassword", key.GetValue("UPD"));
+                var kept = ProtectedData.Unprotect(Convert.FromBase64String((string)key.GetValue("UPD")), null, DataProtectionScope.CurrentUser);
+                Assert.Equal("regPassword", Encoding.UTF8.GetString(kept));
             }
 
             File.Delete(_configFile);
