@@ -285,7 +285,7 @@ namespace Utility
 
         public static Carrier GetNetworkInfo(ushort mcc, byte mnc)
         {
-            foreach (Carrier c in List)
+            foreach (Carrier c in CarrierList)
             {
                 if (c.MCC == mcc && c.MNC == mnc)
                     return c;
@@ -304,7 +304,7 @@ namespace Utility
 
         public static Carrier GetNetworkInfo(ushort mcc)
         {
-            foreach (Carrier c in List)
+            foreach (Carrier c in CarrierList)
             {
                 if (c.MCC == mcc)
                     return c;
