@@ -24,10 +24,10 @@ namespace Utility
 
         private static void InitWin32ProcessorInfo()
         {
-            var win32ProcId = new ManagementObjectSearcher("root\\CIMV2", "SELECT Name,ProcessorId FROM Win32_Processor");
+            var searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT Name,ProcessorId FROM Win32_Processor");
             try
             {
-                foreach (ManagementObject queryObj in win32ProcId.Get())
+                foreach (ManagementObject queryObj in searcher.Get())
                 {
                     _win32ProcId = queryObj["ProcessorId"].ToString();
                 }
@@ -40,10 +40,10 @@ namespace Utility
 
         private static void InitOperationSystemInfo()
         {
-            var windowsInstallDate = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem");
+            var searcher = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_OperatingSystem");
             try
             {
-                foreach (ManagementObject queryObj in windowsInstallDate.Get())
+                foreach (ManagementObject queryObj in searcher.Get())
                 {
                     _windowsInstallDate = queryObj["InstallDate"] as string;
                 }
