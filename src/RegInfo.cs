@@ -24,8 +24,7 @@ namespace Utility
             var cipherTextBytes = memoryStream.ToArray();
             memoryStream.Close();
             cryptoStream.Close();
-            var cipherText = Convert.ToBase64String(cipherTextBytes);
-            return cipherText;
+            return Convert.ToBase64String(cipherTextBytes);
         }
 
         private static string Decrypt(string cipherText, string passPhrase, string saltValue, string hashAlgorithm, int passwordIterations, string initVector, int keySize)
@@ -45,8 +44,7 @@ namespace Utility
             var decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
             memoryStream.Close();
             cryptoStream.Close();
-            var plainText = Encoding.UTF8.GetString(plainTextBytes, 0, decryptedByteCount);
-            return plainText;
+            return Encoding.UTF8.GetString(plainTextBytes, 0, decryptedByteCount);
         }
         private static string Cript(string value)
         {
