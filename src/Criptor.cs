@@ -27,16 +27,17 @@ namespace Utility
         /// </summary>
         public static object Decrypt(string fileName, string key)
         {
+            var stored = File.ReadAllBytes(fileName);
             byte[] data;
             try
             {
-                data = ProtectedData.Unprotect(File.ReadAllBytes(fileName), Encoding.UTF8.GetBytes(key), DataProtectionScope.CurrentUser);
+                data = ProtectedData.Unprotect(stored, Encoding.UTF8.GetBytes(key), DataProtectionScope.CurrentUser);
             }
             catch (CryptographicException)
             {
                 using (var symmetricKey = CreateCipher(key))
-                using (var fileStream = File.OpenRead(fileName))
-                using (var cryptoStream = new CryptoStream(fileStream, symmetricKey.CreateDecryptor(), CryptoStreamMode.Read))
+                using (var storedStream = new MemoryStream(stored))
+                using (var cryptoStream = new CryptoStream(storedStream, symmetricKey.CreateDecryptor(), CryptoStreamMode.Read))
                 {
                     return new BinaryFormatter().Deserialize(cryptoStream);
                 }
